@@ -1,0 +1,74 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds the player's stock and money in statics, so every scene and script reads the same values.
+/// </summary>
+public class data : MonoBehaviour
+{
+   public static int ruda;
+    public static int gas;
+    /// <summary>
+    /// This initializer is replaced by Load in Start, so a first run starts from the PlayerPrefs
+    /// default of 0 plus 100.
+    /// </summary>
+    public static int many = 100;
+    public static int toplivo;
+    public Text textruda;
+    public Text textgas;
+    public Text textmany;
+    public Text texttoplivo;
+    public  int r;
+    public int g;
+    public int t;
+    public int m;
+    void Start()
+    {
+        Load();
+        // Runs after Load, so every scene start that has this component adds 100 money on top of
+        // the saved amount.
+        many += 100;
+    }
+    public void Add_gas()
+    {
+        gas++;
+    }
+    public void Add_ruda()
+    {
+        ruda++;
+    }
+    /// <summary>
+    /// Saving happens only on application quit, so values changed before a crash are not stored.
+    /// </summary>
+    public void Save()
+    {
+        PlayerPrefs.SetInt("ruda", ruda);
+        PlayerPrefs.SetInt("gas", gas);
+        PlayerPrefs.SetInt("many", many);
+        PlayerPrefs.SetInt("toplivo", toplivo);
+    }
+
+    public void Load()
+    {
+        ruda = PlayerPrefs.GetInt("ruda");
+        gas = PlayerPrefs.GetInt("gas");
+        many = PlayerPrefs.GetInt("many");
+        toplivo = PlayerPrefs.GetInt("toplivo");
+    }
+    void Update()
+    {
+        textruda.text = ruda.ToString();
+        textgas.text = gas.ToString();
+        textmany.text = many.ToString();
+        texttoplivo.text = toplivo.ToString();
+        // Copies the statics into instance fields each frame so they can be seen in the Inspector.
+        r = ruda;
+        g = gas;
+        m = many;
+        t = toplivo;
+    }
+    private void OnApplicationQuit()
+    {
+        Save();
+    }
+}
