@@ -33,8 +33,7 @@ public class KYPI_PRODAY : MonoBehaviour
     public void InputMenu(int value)
     {
         if (value == 0) { q = 0; }
-        // Stock is copied into tovar here and is not refreshed later, so the sell limit uses the
-        // amount at selection time.
+        // Stock is copied into tovar here, and Polycenie brings it up to date after each order.
         if (value == 1) { tovar = data.ruda;
                             prise_buy = prise_ruda_buy;
                             prise_sell = prise_ruda_sell;
@@ -95,14 +94,14 @@ public class KYPI_PRODAY : MonoBehaviour
     /// </summary>
     public void Polycenie()
     {
-        if (q == 1 & w == 1) { data.many -= prise_buy * zakaz; data.ruda+=zakaz; }
-        else if (q == 1 & w == 2) { data.many -= prise_buy * zakaz; data.gas += zakaz; }
-        else if (q == 1 & w == 3) { data.many -= prise_buy * zakaz; data.toplivo += zakaz; }
+        if (q == 1 & w == 1) { data.many -= prise_buy * zakaz; data.ruda+=zakaz; tovar = data.ruda; }
+        else if (q == 1 & w == 2) { data.many -= prise_buy * zakaz; data.gas += zakaz; tovar = data.gas; }
+        else if (q == 1 & w == 3) { data.many -= prise_buy * zakaz; data.toplivo += zakaz; tovar = data.toplivo; }
 
 
-        else if (q == 2 & w == 1) { data.many += prise_sell * zakaz; data.ruda -= zakaz; }
-        else if (q == 2 & w == 2) { data.many += prise_sell * zakaz; data.gas -= zakaz; }
-        else if (q == 2 & w == 3) { data.many += prise_sell * zakaz; data.toplivo -= zakaz; }
+        else if (q == 2 & w == 1) { data.many += prise_sell * zakaz; data.ruda -= zakaz; tovar = data.ruda; }
+        else if (q == 2 & w == 2) { data.many += prise_sell * zakaz; data.gas -= zakaz; tovar = data.gas; }
+        else if (q == 2 & w == 3) { data.many += prise_sell * zakaz; data.toplivo -= zakaz; tovar = data.toplivo; }
 
 
         // Clearing the quantity stops a second click from repeating the same order.
