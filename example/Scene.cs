@@ -78,13 +78,15 @@ public class Scene
         if (w[0] == "frames")
         {
             for (int i = 0; i < int.Parse(w[1]); i++) { Frame(w.Skip(2).Select(Enum.Parse<KeyCode>)); }
-            return State();
         }
-        var o = objects[w[0]];
-        o.SendMessage(w[1], w.Length > 2 ? int.Parse(w[2]) : null);
-        if (w[1] == "OnTriggerEnter") { inside.Add(o); }
-        if (w[1] == "OnTriggerExit") { inside.Remove(o); }
-        Frame(new KeyCode[0]);
+        else
+        {
+            var o = objects[w[0]];
+            o.SendMessage(w[1], w.Length > 2 ? int.Parse(w[2]) : null);
+            if (w[1] == "OnTriggerEnter") { inside.Add(o); }
+            if (w[1] == "OnTriggerExit") { inside.Remove(o); }
+            Frame(new KeyCode[0]);
+        }
         return State();
     }
 
