@@ -47,10 +47,11 @@ namespace UnityEngine
         /// <summary>Calls the named method on every script of this object, unless the object is off.</summary>
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeSelf) { return; }
             foreach (var script in components.OfType<MonoBehaviour>().ToList())
             {
                 var m = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (!activeSelf || m == null) { continue; } // an object that is off gets nothing
+                if (m == null) { continue; }
                 var p = m.GetParameters();
                 m.Invoke(script, p.Length == 0 ? null : new[] { Convert.ChangeType(value, p[0].ParameterType) });
             }
