@@ -9,8 +9,7 @@ public class data : MonoBehaviour
    public static int ruda;
     public static int gas;
     /// <summary>
-    /// This initializer is replaced by Load in Start, so a first run starts from the PlayerPrefs
-    /// default of 0 plus 100.
+    /// The money of a first run: Load keeps 100 while nothing is saved yet.
     /// </summary>
     public static int many = 100;
     public static int toplivo;
@@ -22,12 +21,11 @@ public class data : MonoBehaviour
     public int g;
     public int t;
     public int m;
+    static bool loaded;
     void Start()
     {
-        Load();
-        // Runs after Load, so every scene start that has this component adds 100 money on top of
-        // the saved amount.
-        many += 100;
+        // The statics outlive a scene, so only the first scene of a run loads the saved values.
+        if (!loaded) { Load(); loaded = true; }
     }
     public void Add_gas()
     {
@@ -52,7 +50,7 @@ public class data : MonoBehaviour
     {
         ruda = PlayerPrefs.GetInt("ruda");
         gas = PlayerPrefs.GetInt("gas");
-        many = PlayerPrefs.GetInt("many");
+        many = PlayerPrefs.GetInt("many", 100);
         toplivo = PlayerPrefs.GetInt("toplivo");
     }
     void Update()

@@ -126,7 +126,7 @@ namespace UnityEngine
         static Dictionary<string, int> Read() => File.Exists(file)
             ? File.ReadAllLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
             : new Dictionary<string, int>();
-        public static int GetInt(string key) => Read().GetValueOrDefault(key);
+        public static int GetInt(string key, int defaultValue = 0) => Read().GetValueOrDefault(key, defaultValue);
         public static void SetInt(string key, int value)
         {
             var all = Read();

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -16,6 +17,13 @@ public abstract class SceneTest
     protected SceneTest()
     {
         Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
+        Launch();
+    }
+
+    /// <summary>A new run of the game: data loads the saved values again, as in a new process.</summary>
+    protected void Launch()
+    {
+        typeof(data).GetField("loaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         scene = new Scene();
     }
 
@@ -94,10 +102,14 @@ public class JobTests : SceneTest
     {
         Run("hud Add_ruda", "hud Add_gas", "hud Add_gas", "exchange InputMenu 3", "exchange pokypka", "exchange pluseSumm", "button OnMouseUpAsButton");
         Assert.Equal(("1", "2", "50", "1"), (Shown("textruda"), Shown("textgas"), Shown("textmany"), Shown("texttoplivo")));
-        scene.Quit();
+        Run("travel aster", "travel Fly");
         scene = new Scene();
         Run("frames 1");
-        Assert.Equal(("1", "2", "150", "1"), (Shown("textruda"), Shown("textgas"), Shown("textmany"), Shown("texttoplivo")));
+        Assert.Equal(("1", "2", "50", "0"), (Shown("textruda"), Shown("textgas"), Shown("textmany"), Shown("texttoplivo")));
+        scene.Quit();
+        Launch();
+        Run("frames 1");
+        Assert.Equal(("1", "2", "50", "0"), (Shown("textruda"), Shown("textgas"), Shown("textmany"), Shown("texttoplivo")));
     }
 
     [Fact]
