@@ -62,7 +62,7 @@ public class KYPI_PRODAY : MonoBehaviour
     {
         // Buy allows another unit only if money still covers the whole order; with 100 money and
         // price 20, zakaz stops at 5.
-        if (data.many - prise_buy * (zakaz + 1) >= 0 & q == 1) { zakaz++; }
+        if (data.money - prise_buy * (zakaz + 1) >= 0 & q == 1) { zakaz++; }
         else if (tovar - zakaz > 0 & q == 2){zakaz++;}
         
     }
@@ -94,14 +94,14 @@ public class KYPI_PRODAY : MonoBehaviour
     /// </summary>
     public void Polycenie()
     {
-        if (q == 1 & w == 1) { data.many -= prise_buy * zakaz; data.ruda+=zakaz; tovar = data.ruda; }
-        else if (q == 1 & w == 2) { data.many -= prise_buy * zakaz; data.gas += zakaz; tovar = data.gas; }
-        else if (q == 1 & w == 3) { data.many -= prise_buy * zakaz; data.toplivo += zakaz; tovar = data.toplivo; }
+        if (q == 1 & w == 1) { data.money -= prise_buy * zakaz; data.ruda+=zakaz; tovar = data.ruda; }
+        else if (q == 1 & w == 2) { data.money -= prise_buy * zakaz; data.gas += zakaz; tovar = data.gas; }
+        else if (q == 1 & w == 3) { data.money -= prise_buy * zakaz; data.toplivo += zakaz; tovar = data.toplivo; }
 
 
-        else if (q == 2 & w == 1) { data.many += prise_sell * zakaz; data.ruda -= zakaz; tovar = data.ruda; }
-        else if (q == 2 & w == 2) { data.many += prise_sell * zakaz; data.gas -= zakaz; tovar = data.gas; }
-        else if (q == 2 & w == 3) { data.many += prise_sell * zakaz; data.toplivo -= zakaz; tovar = data.toplivo; }
+        else if (q == 2 & w == 1) { data.money += prise_sell * zakaz; data.ruda -= zakaz; tovar = data.ruda; }
+        else if (q == 2 & w == 2) { data.money += prise_sell * zakaz; data.gas -= zakaz; tovar = data.gas; }
+        else if (q == 2 & w == 3) { data.money += prise_sell * zakaz; data.toplivo -= zakaz; tovar = data.toplivo; }
 
 
         // Clearing the quantity stops a second click from repeating the same order.

@@ -11,7 +11,7 @@ public class data : MonoBehaviour
     /// <summary>
     /// The money of a first run: Load keeps 100 while nothing is saved yet.
     /// </summary>
-    public static int many = 100;
+    public static int money = 100;
     public static int toplivo;
     public Text textruda;
     public Text textgas;
@@ -42,7 +42,7 @@ public class data : MonoBehaviour
     {
         PlayerPrefs.SetInt("ruda", ruda);
         PlayerPrefs.SetInt("gas", gas);
-        PlayerPrefs.SetInt("many", many);
+        PlayerPrefs.SetInt("many", money);
         PlayerPrefs.SetInt("toplivo", toplivo);
     }
 
@@ -50,19 +50,19 @@ public class data : MonoBehaviour
     {
         ruda = PlayerPrefs.GetInt("ruda");
         gas = PlayerPrefs.GetInt("gas");
-        many = PlayerPrefs.GetInt("many", 100);
+        money = PlayerPrefs.GetInt("many", 100);
         toplivo = PlayerPrefs.GetInt("toplivo");
     }
     void Update()
     {
         textruda.text = ruda.ToString();
         textgas.text = gas.ToString();
-        textmany.text = many.ToString();
+        textmany.text = money.ToString();
         texttoplivo.text = toplivo.ToString();
         // Copies the statics into instance fields each frame so they can be seen in the Inspector.
         r = ruda;
         g = gas;
-        m = many;
+        m = money;
         t = toplivo;
     }
     private void OnApplicationQuit()
